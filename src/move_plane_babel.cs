@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+public class move_plane_babel : MonoBehaviour {
+
+	public void Start () {
+
+	}
+
+public void Update () {
+
+
+}
+
+}

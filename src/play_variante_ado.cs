@@ -1,0 +1,31 @@
+using UnityEngine;
+
+[System.Serializable]
+public class play_variante_ado : MonoBehaviour {
+
+  public MovieTexture m;
+  public string playButtonString = "play";
+
+  public void Awake () {
+     m.Play();
+  }
+
+public void Update () {
+   // GetKey stays true while the key is held, so the load can be asked for on several frames.
+   if(Input.GetKey(KeyCode.Escape))
+    {
+       Application.LoadLevel("Maths urbaines Level 0 Kenji");
+    }
+}
+
+
+public void OnGUI () {
+    
+       if(!m.isPlaying){
+       
+       Application.LoadLevel("Maths urbaines Level 0 Kenji");
+      }
+    
+}
+  
+}

@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Same as son_trigger: play on player entry, stop on exit, restart on the next entry.
+/// </summary>
+[Serializable]
+public class son_trigger1 : MonoBehaviour
+{
+    public son_trigger1()
+    {
+    }
+    
+    public virtual void OnTriggerEnter(Collider otherObj)
+    {
+        if ((otherObj.tag) == "Player")
+            this.audio.Play();
+    }
+    
+    public virtual void OnTriggerExit(Collider otherObj)
+    {
+        if ((otherObj.tag) == "Player")
+            this.audio.Stop();
+    }
+    
+    public virtual void Main()
+    {
+    }
+    #region Mono
+    #endregion
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Pause, not Stop, so re-entering resumes the clip where the player left.
+/// </summary>
+[Serializable]
+public class son_trigger_audio_labo : MonoBehaviour
+{
+    public Collider target;
+    public AudioClip son;
+    public son_trigger_audio_labo()
+    {
+    }
+    
+    public virtual void OnTriggerEnter(Collider otherObj)
+    {
+        if ((otherObj.tag) == "Player")
+            this.audio.Play();
+    }
+    
+    public virtual void OnTriggerExit(Collider otherObj)
+    {
+        if ((otherObj.tag) == "Player")
+            this.audio.Pause();
+    }
+    
+    public virtual void Main()
+    {
+    }
+    #region Mono
+    #endregion
+}
