@@ -19,6 +19,12 @@ public class GameMenu : MonoBehaviour
         soundOn = true;
     }
 
+    public virtual void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape))
+            GUIEnabled = !GUIEnabled;
+    }
+
     public virtual void OnGUI()
     {
         bool test = true;

@@ -14,6 +14,12 @@ public class box_soumettre_resultat_thales : MonoBehaviour
 
     public string texteChat;
 
+    public virtual void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape))
+            GUIEnabled = !GUIEnabled;
+    }
+
     public virtual void OnGUI()
     {
         if (GUIEnabled)

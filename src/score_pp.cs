@@ -99,7 +99,7 @@ public class score_pp : MonoBehaviour
                     chat.SendMessage("longueur_equipe", ColorCount);
                 }
         }
-        if (equipe != string.Empty && !estMort)
+        if (equipe != string.Empty && estMort)
             if (GUI.Button(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 15, 100, 30), "Apparaître"))
             {
                 if (pseudo_player1 == "Alex")

@@ -1,0 +1,82 @@
+// Stand-in of the Unity engine (not Unity's code): the network on this peer alone (no other peers
+// are simulated), and WWW, a real HTTP GET through the http_proxy setting. See README.md.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
+
+    public enum RPCMode { Server, Others, OthersBuffered, All, AllBuffered }
+
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class RPCAttribute : Attribute { }
+
+    public static class Network
+    {
+        public static NetworkPeerType peerType;
+
+        public static void Disconnect() => peerType = NetworkPeerType.Disconnected;
+
+        // A copy of the prefab's object, named NAME(Clone), at that place in the scene.
+        public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group)
+        {
+            var original = prefab as GameObject ?? ((Component) prefab).gameObject;
+            var copy = new GameObject(original.name + "(Clone)") { tag = original.tag };
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
+            return copy;
+        }
+    }
+
+    public sealed class NetworkView : Behaviour
+    {
+        // Calls the [RPC] methods of that name on this object, where the mode includes this peer.
+        public void RPC(string name, RPCMode mode, params object[] args)
+        {
+            if (mode == RPCMode.Others || mode == RPCMode.OthersBuffered || (mode == RPCMode.Server && Network.peerType != NetworkPeerType.Server)) return;
+            foreach (var c in gameObject.components.ToArray()) c.Call(name, args, true);
+        }
+    }
+
+    public sealed class WWW
+    {
+        volatile bool done;
+        byte[] data = new byte[0];
+        string failure = "";
+        MovieTexture movieTexture;
+
+        public WWW(string url)
+        {
+            var request = (HttpWebRequest) WebRequest.Create(url);
+            var proxy = Environment.GetEnvironmentVariable("http_proxy");
+            request.Proxy = string.IsNullOrEmpty(proxy) ? null : new WebProxy(proxy);
+            Task.Run(() =>
+            {
+                try
+                {
+                    using (var response = request.GetResponse())
+                    using (var body = new MemoryStream())
+                    {
+                        response.GetResponseStream().CopyTo(body);
+                        data = body.ToArray();
+                    }
+                }
+                catch (Exception e) { failure = e.Message; }
+                done = true;
+            });
+        }
+
+        public bool isDone => done;
+        public byte[] bytes => data;
+        public string text => Encoding.UTF8.GetString(data);
+        public string error => failure;
+        public MovieTexture movie => movieTexture ?? (movieTexture = new MovieTexture(this));
+
+        public static string EscapeURL(string s) => Uri.EscapeDataString(s);
+    }
+}
