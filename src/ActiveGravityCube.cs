@@ -61,7 +61,7 @@ public class ActiveGravityCube : MonoBehaviour
                 this.currentTime--;
             }
             // Physics.gravity is global, so this changes gravity for every rigidbody in the scene.
-            Physics.gravity = new Vector3(-0.1f, 0.1f, 0.1f);
+            Physics.gravity = new Vector3(-0.1f, -5, 0.3f);
             // All 41 entries must be assigned and have a rigidbody.
             this.ligneCubes_bleu[(this.nbr_chrono - 1)].rigidbody.useGravity = true;
             this.currentTime = 10;

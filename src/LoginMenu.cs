@@ -80,7 +80,9 @@ public class LoginMenu : MonoBehaviour
     public virtual IEnumerator Login()
     {
         compte_dont_exist.guiText.text = "";
-        WWW connexe = new WWW("http://game-server.example/connexion.php?pseudo=" + WWW.EscapeURL(pseudo) + "&mdp=" + WWW.EscapeURL(mdp));
+        WWWForm formulaire = new WWWForm();
+        formulaire.AddField("mdp", mdp);
+        WWW connexe = new WWW("http://game-server.example/connexion.php?pseudo=" + WWW.EscapeURL(pseudo), formulaire);
         yield return connexe;
 
         if (!String.IsNullOrEmpty(connexe.error)) {
@@ -104,7 +106,9 @@ public class LoginMenu : MonoBehaviour
 
     public virtual IEnumerator Creation()
     {
-        WWW connexe1 = new WWW("http://game-server.example/creation.php?pseudo=" + WWW.EscapeURL(nouvopseudo) + "&mdp=" + WWW.EscapeURL(nouvomdp) + "&etablissement=" + WWW.EscapeURL(etablissement) + "&classe=" + WWW.EscapeURL(classe));
+        WWWForm formulaire1 = new WWWForm();
+        formulaire1.AddField("mdp", nouvomdp);
+        WWW connexe1 = new WWW("http://game-server.example/creation.php?pseudo=" + WWW.EscapeURL(nouvopseudo) + "&etablissement=" + WWW.EscapeURL(etablissement) + "&classe=" + WWW.EscapeURL(classe), formulaire1);
         yield return connexe1;
 
         if (!String.IsNullOrEmpty(connexe1.error)) {

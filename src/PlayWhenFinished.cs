@@ -4,9 +4,9 @@ public class PlayWhenFinished : MonoBehaviour {
 	public MovieTexture movTexture;
 	
 	/// <summary>
-	/// Loads the scene named level0 each time update is invoked.
+	/// Loads the scene named level0 each time Update is invoked.
 	/// </summary>
-	public void update () {
+	public void Update () {
 		Application.LoadLevel("level0");
 	}
 }

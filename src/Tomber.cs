@@ -22,6 +22,8 @@ public class Tomber : MonoBehaviour
 
     public float totdes;
 
+    bool reapparition;
+
     public Tomber()
     {
     }
@@ -33,12 +35,14 @@ public class Tomber : MonoBehaviour
         {
             GUI.Box(new Rect(0, 50, Screen.width, 250), string.Empty);
             GUI.Button(new Rect(Screen.width / 2 - 90, 80, 180, 30), "VOUS ETES MORT", mystyle1);
-            StartCoroutine_Auto(RespawnAfterDelay());
+            if (!reapparition)
+                StartCoroutine_Auto(RespawnAfterDelay());
         }
     }
 
     public virtual IEnumerator RespawnAfterDelay()
     {
+        reapparition = true;
         yield return new WaitForSeconds(2);
         transform.position = spawn2.position;
         chat = GameObject.Find("1Chat");
@@ -46,6 +50,7 @@ public class Tomber : MonoBehaviour
         chat.SendMessage("Equipe_score", totdes);
         sol = false;
         sol_stop = true;
+        reapparition = false;
     }
 
     public virtual void Start()

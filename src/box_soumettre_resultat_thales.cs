@@ -39,7 +39,9 @@ public class box_soumettre_resultat_thales : MonoBehaviour
             if (GUI.Button(new Rect(Screen.width / 2 - 250, Screen.height / 2 + 170, 200, 40), "Votre résultat"))
             {
             }
-            if (GUI.Button(new Rect(Screen.width / 2 - 250, Screen.height / 2 + 170, 200, 40), "Votre rédaction"))
+            if (GUI.Button(new Rect(Screen.width / 2 + 50, Screen.height / 2 + 170, 200, 40), "Votre rédaction"))
+                boole = !boole;
+            if (boole)
                 texteChat = GUI.TextField(new Rect(0, Screen.height - 100, 175, 100), texteChat);
         }
     }

@@ -25,7 +25,7 @@ public class open_door : MonoBehaviour
         Quaternion target;
         if ((this.open == doo))
         {
-            target = Quaternion.Euler(this.transform.localRotation.x, this.DoorOpenAngle, this.transform.localRotation.z);
+            target = Quaternion.Euler(this.transform.localEulerAngles.x, this.DoorOpenAngle, this.transform.localEulerAngles.z);
             // Eases by deltaTime * smooth of the remaining turn each frame; with smooth 2 at 50
             // fps that is 4%.
             this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, target, (Time.deltaTime * this.smooth));
@@ -33,7 +33,7 @@ public class open_door : MonoBehaviour
         Quaternion qt;
         if ((!this.open))
         {
-            qt = Quaternion.Euler(this.transform.localRotation.x, this.DoorCloseAngle, this.transform.localRotation.z);
+            qt = Quaternion.Euler(this.transform.localEulerAngles.x, this.DoorCloseAngle, this.transform.localEulerAngles.z);
             this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, qt, (Time.deltaTime * this.smooth));
         }
         // The toggle is read after rotating, so the new state moves the door from the next frame.

@@ -65,7 +65,7 @@ public class score_pp : MonoBehaviour
     [RPC]
     public virtual void longueur_equipe1(int nn)
     {
-        RoundCount++;
+        RoundCount = RoundCount % 4 + 1;
         indice_couleur[1] = 0;
         indice_couleur[2] = 0;
         indice_couleur[3] = 0;

@@ -30,7 +30,7 @@ public class GameTests : SceneTest
         var vert = Lines(Make<ActiveGravityCube_vert>());
         Host.Run(10, 0.5f);
         Assert.True(bleu[0].rigidbody.useGravity && !bleu[1].rigidbody.useGravity);
-        Assert.Equal(new Vector3(-0.1f, 0.1f, 0.1f), Physics.gravity);
+        Assert.Equal(new Vector3(-0.1f, -5, 0.3f), Physics.gravity);
         Host.Run(10, 0.5f);
         Assert.True(bleu[1].rigidbody.useGravity && !bleu[2].rigidbody.useGravity);
         Host.Run(40, 0.5f);
@@ -100,6 +100,12 @@ public class GameTests : SceneTest
         Host.Frame();
         Assert.Equal(new[] { "bleu", "rouge" }, new[] { score.equipe, pp.equipe });
         Assert.Equal(1, pp.indice_couleur[2]);
+        for (int i = 0; i < 3; i++)
+        {
+            Host.Click("vert");
+            Host.Frame();
+        }
+        Assert.Equal("vert", pp.equipe);
 
         Host.Click("Apparaître");
         Host.Frame();
@@ -193,13 +199,18 @@ public class GameTests : SceneTest
         var tombe = Make<Tomber>(new { spawn2 = spawn2.transform });
         var update = Make<Tomber_update>();
         tombe.transform.position = update.transform.position = new Vector3(0, -1, 0);
-        Host.Frame();
-        Assert.True(Shown("VOUS ETES MORT"));
-        Assert.True(score.sol);
-        Host.Run(2);
-        Assert.Equal(spawn2.transform.position, tombe.transform.position);
-        Host.Frame();
-        Assert.False(Shown("VOUS ETES MORT"));
+        var printed = Printed(() =>
+        {
+            Host.Frame();
+            Assert.True(Shown("VOUS ETES MORT"));
+            Assert.True(score.sol);
+            Host.Run(2);
+            Assert.Equal(spawn2.transform.position, tombe.transform.position);
+            Host.Frame();
+            Assert.False(Shown("VOUS ETES MORT"));
+            Host.Run(2);
+        });
+        Assert.Single(printed.Split('\n'), line => line.Contains("Equipe_case"));
     }
 
     [Fact]

@@ -59,7 +59,8 @@ public class MovieTests : SceneTest
         Assert.True(emploi.m.isPlaying);
         Assert.Empty(Host.Loaded);
 
-        Make<PlayWhenFinished>().update();
+        Make<PlayWhenFinished>();
+        Host.Frame();
         Assert.Equal(new object[] { "level0" }, Host.Loaded);
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -40,6 +41,22 @@ public abstract class SceneTest
     }
 
     protected static bool Shown(string text) => Host.Drawn.Any(c => c.text == text);
+
+    // What the action writes to the console, its log and its errors both.
+    protected static string Printed(Action action)
+    {
+        var (output, error) = (Console.Out, Console.Error);
+        var printed = new StringWriter();
+        Console.SetOut(printed);
+        Console.SetError(printed);
+        try { action(); }
+        finally
+        {
+            Console.SetOut(output);
+            Console.SetError(error);
+        }
+        return printed.ToString();
+    }
 
     // Plays frames until the condition holds, for downloads that take real time.
     protected static void Until(Func<bool> condition)

@@ -119,8 +119,13 @@ public class WebTests : SceneTest
     public void J17_a_new_account_logs_in()
     {
         var login = Login();
-        Assert.Equal("Compte créé.", Register(login, "Zoé", "secret"));
-        Assert.Equal("Connexion en cours...", Connect(login, "Zoé", "secret"));
+        var printed = Printed(() =>
+        {
+            Assert.Equal("Compte créé.", Register(login, "Zoé", "secret"));
+            Assert.Equal("Connexion en cours...", Connect(login, "Zoé", "secret"));
+        });
+        Assert.Contains("/connexion.php?pseudo=Zo%C3%A9 ", printed);
+        Assert.DoesNotContain("secret", printed);
         Assert.True(login.compte_existe);
         Host.Frame();
         Assert.True(Shown("Test pour boolean"));

@@ -196,9 +196,12 @@ public class ZoneTests : SceneTest
         var box = Make<box_soumettre_resultat_thales>();
         Press(KeyCode.Escape);
         Host.Click("Votre rédaction");
+        Host.Frame();
         Host.Type(0, "Thalès");
         Host.Frame();
         Assert.Equal("Thalès", box.texteChat);
+        var (resultat, redaction) = (Host.Drawn.Single(c => c.text == "Votre résultat").rect, Host.Drawn.Single(c => c.text == "Votre rédaction").rect);
+        Assert.True(resultat.x + resultat.width <= redaction.x);
         Host.Click("Se déconnecter");
         Host.Frame();
         Assert.False(cam.active);

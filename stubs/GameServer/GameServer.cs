@@ -1,6 +1,7 @@
 // Stand-in of the game's web server (not its code), written from what LoginMenu, Questions and the
 // web movies ask of it. It listens on 127.0.0.1 only and is reached through http_proxy, so each
-// request names the game's own URL. Usage: GameServer.exe PORT [FOLDER]. See README.md.
+// request names the game's own URL. Fields come from the query or a url-encoded POST body; each
+// request line is printed, as a server's log keeps it. Usage: GameServer.exe PORT [FOLDER]. See README.md.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,13 +44,20 @@ public static class GameServer
         {
             var stream = client.GetStream();
             var reader = new StreamReader(stream, Encoding.ASCII);
-            var target = reader.ReadLine().Split(' ')[1];
-            while (reader.ReadLine() != "") { }
+            var request = reader.ReadLine();
+            Console.WriteLine(request);
+            var target = request.Split(' ')[1];
+            int length = 0;
+            for (string header; (header = reader.ReadLine()) != "";)
+                if (header.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)) length = int.Parse(header.Substring(15));
+            var form = new char[length];
+            for (int read = 0; read < length;) read += reader.Read(form, read, length - read);
             if (!target.StartsWith("/")) target = new Uri(target).PathAndQuery;
             var parts = target.Split(new[] { '?' }, 2);
             var path = Uri.UnescapeDataString(parts[0]).TrimStart('/');
-            var query = (parts.Length > 1 ? parts[1] : "").Split('&').Select(p => p.Split(new[] { '=' }, 2))
-                .ToDictionary(p => p[0], p => p.Length > 1 ? Uri.UnescapeDataString(p[1].Replace('+', ' ')) : "");
+            var query = new Dictionary<string, string>();
+            foreach (var p in ((parts.Length > 1 ? parts[1] : "") + "&" + new string(form)).Split('&').Select(p => p.Split(new[] { '=' }, 2)))
+                query[p[0]] = p.Length > 1 ? Uri.UnescapeDataString(p[1].Replace('+', ' ')) : "";
             string status = "200 OK";
             byte[] body;
             if (path == "connexion.php")

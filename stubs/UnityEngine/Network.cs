@@ -1,6 +1,8 @@
 // Stand-in of the Unity engine (not Unity's code): the network on this peer alone (no other peers
-// are simulated), and WWW, a real HTTP GET through the http_proxy setting. See README.md.
+// are simulated), and WWW, a real HTTP GET (or POST of a WWWForm) through the http_proxy setting.
+// See README.md.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -50,7 +52,9 @@ namespace UnityEngine
         string failure = "";
         MovieTexture movieTexture;
 
-        public WWW(string url)
+        public WWW(string url) : this(url, null) { }
+
+        public WWW(string url, WWWForm form)
         {
             var request = (HttpWebRequest) WebRequest.Create(url);
             var proxy = Environment.GetEnvironmentVariable("http_proxy");
@@ -59,6 +63,13 @@ namespace UnityEngine
             {
                 try
                 {
+                    if (form != null)
+                    {
+                        request.Method = "POST";
+                        request.ContentType = "application/x-www-form-urlencoded";
+                        request.ServicePoint.Expect100Continue = false;
+                        using (var body = request.GetRequestStream()) body.Write(form.data, 0, form.data.Length);
+                    }
                     using (var response = request.GetResponse())
                     using (var body = new MemoryStream())
                     {
@@ -78,5 +89,15 @@ namespace UnityEngine
         public MovieTexture movie => movieTexture ?? (movieTexture = new MovieTexture(this));
 
         public static string EscapeURL(string s) => Uri.EscapeDataString(s);
+    }
+
+    // The fields of a POST, url-encoded.
+    public sealed class WWWForm
+    {
+        readonly List<string> fields = new List<string>();
+
+        public void AddField(string fieldName, string value) => fields.Add(WWW.EscapeURL(fieldName) + "=" + WWW.EscapeURL(value));
+
+        public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", fields));
     }
 }

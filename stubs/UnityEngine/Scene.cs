@@ -161,6 +161,7 @@ namespace UnityEngine
 
         public Quaternion localRotation { get => rotation; set => rotation = value; }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value.x, value.y, value.z); }
+        public Vector3 localEulerAngles => localRotation.eulerAngles;
         public Vector3 forward { get => rotation * new Vector3(0, 0, 1); set => rotation = Quaternion.LookRotation(value); }
 
         public void Translate(Vector3 translation) => position = position + rotation * translation;
