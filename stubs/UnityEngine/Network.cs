@@ -11,9 +11,9 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
+    public enum NetworkPeerType { Disconnected, Server, Client }
 
-    public enum RPCMode { Server, Others, OthersBuffered, All, AllBuffered }
+    public enum RPCMode { All }
 
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class RPCAttribute : Attribute { }
@@ -37,10 +37,9 @@ namespace UnityEngine
 
     public sealed class NetworkView : Behaviour
     {
-        // Calls the [RPC] methods of that name on this object, where the mode includes this peer.
+        // Calls the [RPC] methods of that name on this object: this peer's part of a call to all.
         public void RPC(string name, RPCMode mode, params object[] args)
         {
-            if (mode == RPCMode.Others || mode == RPCMode.OthersBuffered || (mode == RPCMode.Server && Network.peerType != NetworkPeerType.Server)) return;
             foreach (var c in gameObject.components.ToArray()) c.Call(name, args, true);
         }
     }
