@@ -67,10 +67,4 @@ public class ActiveGravityCube : MonoBehaviour
             this.currentTime = 10;
         }
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

@@ -63,10 +63,4 @@ public class ActiveGravityCube_bleu : MonoBehaviour
             this.currentTime = this.val_chrono;
         }
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

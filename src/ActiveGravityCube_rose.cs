@@ -61,10 +61,4 @@ public class ActiveGravityCube_rose : MonoBehaviour
             this.currentTime = this.val_chrono;
         }
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

@@ -9,10 +9,6 @@ using UnityEngine;
 public class ClicktoActiveGravity : MonoBehaviour
 {
     public GameObject zero;
-    public ClicktoActiveGravity()
-    {
-    }
-    
     public virtual void Start()
     {
     }
@@ -33,10 +29,4 @@ public class ClicktoActiveGravity : MonoBehaviour
             array[num4].rigidbody.useGravity = true;
         }
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class ClicktoDestroy : MonoBehaviour
 {
-    public ClicktoDestroy()
-    {
-    }
-    
     /// <summary>
     /// Random.Range with int bounds excludes the max, so num is 0 to 5. The cube keeps its pose,
     /// turns 90, 180 or -90 about Y, or tips ±90 about X.
@@ -81,10 +77,4 @@ public class ClicktoDestroy : MonoBehaviour
     {
         UnityEngine.Object.Destroy(this.gameObject);
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

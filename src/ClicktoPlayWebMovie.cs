@@ -30,12 +30,6 @@ public class ClicktoPlayWebMovie : MonoBehaviour
     public virtual void Update()
     {
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }
 
 /// <summary>
@@ -68,10 +62,4 @@ public class ClicktoPlayWebMovie1 : MonoBehaviour
     public virtual void Update()
     {
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

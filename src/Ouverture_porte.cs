@@ -69,10 +69,4 @@ public class Ouverture_porte : MonoBehaviour
         if ((other.gameObject.tag) == "Player")
             this.entrer = false;
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

@@ -24,10 +24,6 @@ public class Tomber : MonoBehaviour
 
     bool reapparition;
 
-    public Tomber()
-    {
-    }
-
     public virtual void OnGUI()
     {
         bool test = true;

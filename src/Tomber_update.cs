@@ -12,10 +12,6 @@ public class Tomber_update : MonoBehaviour
 
     public float totdes;
 
-    public Tomber_update()
-    {
-    }
-
     public virtual void Update()
     {
         if (!sol)

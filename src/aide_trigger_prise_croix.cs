@@ -16,10 +16,6 @@ public class aide_trigger_prise_croix : MonoBehaviour
     public AudioClip prise_croix;
     public bool croix_Enabled;
     public bool boole;
-    public aide_trigger_prise_croix()
-    {
-    }
-    
     public virtual void OnTriggerEnter(Collider otherObj)
     {
         if ((otherObj.tag) == "Player")
@@ -45,10 +41,4 @@ public class aide_trigger_prise_croix : MonoBehaviour
         {
         }
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

@@ -9,10 +9,6 @@ public class aide_trigger_video1 : MonoBehaviour
 {
     public Collider target;
     public GUIText aide;
-    public aide_trigger_video1()
-    {
-    }
-    
     public virtual void OnTriggerEnter(Collider otherObj)
     {
         if ((otherObj.tag) == "Player")
@@ -24,10 +20,4 @@ public class aide_trigger_video1 : MonoBehaviour
         if ((otherObj.tag) == "Player")
             this.aide.text = string.Empty;
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

@@ -63,10 +63,4 @@ public class open_door : MonoBehaviour
             this.enter = false;
         }
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

@@ -7,10 +7,6 @@ using UnityEngine;
 [Serializable]
 public class son_trigger2 : MonoBehaviour
 {
-    public son_trigger2()
-    {
-    }
-    
     public virtual void OnTriggerEnter(Collider otherObj)
     {
         if ((otherObj.tag) == "Player")
@@ -22,10 +18,4 @@ public class son_trigger2 : MonoBehaviour
         if ((otherObj.tag) == "Player")
             this.audio.Stop();
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

@@ -9,10 +9,6 @@ public class son_trigger_audio_labo : MonoBehaviour
 {
     public Collider target;
     public AudioClip son;
-    public son_trigger_audio_labo()
-    {
-    }
-    
     public virtual void OnTriggerEnter(Collider otherObj)
     {
         if ((otherObj.tag) == "Player")
@@ -24,10 +20,4 @@ public class son_trigger_audio_labo : MonoBehaviour
         if ((otherObj.tag) == "Player")
             this.audio.Pause();
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

@@ -11,10 +11,6 @@ public class son_trigger_conditions_thales : MonoBehaviour
     public Collider target;
     public AudioClip ouverture_porte;
     public GameObject porte;
-    public son_trigger_conditions_thales()
-    {
-    }
-    
     public virtual void OnTriggerEnter(Collider otherObj)
     {
         if ((otherObj.tag) == "Player")
@@ -27,10 +23,4 @@ public class son_trigger_conditions_thales : MonoBehaviour
         {
         }
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

@@ -11,10 +11,6 @@ public class son_trigger_sliders : MonoBehaviour
     public Collider target;
     public AudioClip ouverture_porte;
     public GameObject porte;
-    public son_trigger_sliders()
-    {
-    }
-    
     public virtual void OnTriggerEnter(Collider otherObj)
     {
         if ((otherObj.tag) == "Player")
@@ -33,10 +29,4 @@ public class son_trigger_sliders : MonoBehaviour
             this.audio.PlayOneShot(this.ouverture_porte, 1);
         }
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }

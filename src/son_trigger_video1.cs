@@ -11,10 +11,6 @@ public class son_trigger_video1 : MonoBehaviour
     public Collider target;
     public AudioClip son;
     public MovieTexture m_video1;
-    public son_trigger_video1()
-    {
-    }
-    
     public virtual void OnTriggerEnter(Collider otherObj)
     {
         if ((otherObj.tag) == "Player")
@@ -32,10 +28,4 @@ public class son_trigger_video1 : MonoBehaviour
             this.m_video1.Pause();
         }
     }
-    
-    public virtual void Main()
-    {
-    }
-    #region Mono
-    #endregion
 }
