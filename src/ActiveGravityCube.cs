@@ -26,18 +26,11 @@ public class ActiveGravityCube : MonoBehaviour
     
     public virtual void ActivateBlueCubes()
     {
-        int num;
-        int num2;
-        int num3;
-        int num4 = 0;
-        GameObject[] array = GameObject.FindGameObjectsWithTag("cube_bleu");
-        for (num4 = 0; num4 < array.Length; num4++)
+        GameObject[] cubes = GameObject.FindGameObjectsWithTag("cube_bleu");
+        for (int i = 0; i < cubes.Length; i++)
         {
-            num = UnityEngine.Random.Range(0, 10);
-            num2 = UnityEngine.Random.Range(0, 10);
-            num3 = UnityEngine.Random.Range(0, 10);
             Physics.gravity = new Vector3(-0.1f, -5, 0.3f);
-            array[num4].rigidbody.useGravity = true;
+            cubes[i].rigidbody.useGravity = true;
         }
     }
     

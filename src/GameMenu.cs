@@ -27,7 +27,6 @@ public class GameMenu : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool test = true;
         if (GUIEnabled)
         {
             GUI.Box(new Rect(Screen.width / 2 - 300, Screen.height / 2 - 200, 700, 450), string.Empty, style_aide);
@@ -36,7 +35,7 @@ public class GameMenu : MonoBehaviour
             if (GUI.Button(new Rect(Screen.width / 2 - 250, Screen.height / 2 - 150, 200, 40), "Aide"))
             {
             }
-            if (soundOn == test)
+            if (soundOn)
                 if (GUI.Button(new Rect(Screen.width / 2 - 250, Screen.height / 2 - 70, 200, 40), "SON"))
                 {
                     soundOn = false;

@@ -23,8 +23,6 @@ public class LoginMenu : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool test = true;
-
         if (compte_existe == false)
         {
             GUI.skin.label.fontSize = 13;
@@ -47,10 +45,10 @@ public class LoginMenu : MonoBehaviour
                 pas_de_compte = true;
         }
 
-        if (compte_existe == test)
+        if (compte_existe)
             GUI.Box(new Rect(Screen.width/2 + 100, Screen.height/2 - 330, 220, 170), "Test pour boolean");
 
-        if (pas_de_compte == test)
+        if (pas_de_compte)
         {
             GUI.skin.label.fontSize = 13;
             GUI.skin.button.fontSize = 13;

@@ -46,7 +46,6 @@ public class Score : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool test = true;
         if (Network.peerType == NetworkPeerType.Server || Network.peerType == NetworkPeerType.Client)
         {
             if (equipe == string.Empty)
@@ -74,7 +73,7 @@ public class Score : MonoBehaviour
                 }
             }
         }
-        if (equipe != string.Empty && estMort == test)
+        if (equipe != string.Empty && estMort)
             if (GUI.Button(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 15, 100, 30), "Apparaître"))
             {
                 if (pseudo_player1 == "Alex")

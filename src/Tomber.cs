@@ -26,8 +26,7 @@ public class Tomber : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool test = true;
-        if (sol == test && !sol_stop)
+        if (sol && !sol_stop)
         {
             GUI.Box(new Rect(0, 50, Screen.width, 250), string.Empty);
             GUI.Button(new Rect(Screen.width / 2 - 90, 80, 180, 30), "VOUS ETES MORT", mystyle1);

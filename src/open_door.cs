@@ -21,23 +21,20 @@ public class open_door : MonoBehaviour
     
     public virtual void Update()
     {
-        Boolean doo = true;
-        Quaternion target;
-        if ((this.open == doo))
+        if (this.open)
         {
-            target = Quaternion.Euler(this.transform.localEulerAngles.x, this.DoorOpenAngle, this.transform.localEulerAngles.z);
+            Quaternion target = Quaternion.Euler(this.transform.localEulerAngles.x, this.DoorOpenAngle, this.transform.localEulerAngles.z);
             // Eases by deltaTime * smooth of the remaining turn each frame; with smooth 2 at 50
             // fps that is 4%.
             this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, target, (Time.deltaTime * this.smooth));
         }
-        Quaternion qt;
-        if ((!this.open))
+        if (!this.open)
         {
-            qt = Quaternion.Euler(this.transform.localEulerAngles.x, this.DoorCloseAngle, this.transform.localEulerAngles.z);
+            Quaternion qt = Quaternion.Euler(this.transform.localEulerAngles.x, this.DoorCloseAngle, this.transform.localEulerAngles.z);
             this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, qt, (Time.deltaTime * this.smooth));
         }
         // The toggle is read after rotating, so the new state moves the door from the next frame.
-        if (((this.enter == doo) && Input.GetKeyDown(KeyCode.F)))
+        if (this.enter && Input.GetKeyDown(KeyCode.F))
         {
             this.open = !this.open;
         }
