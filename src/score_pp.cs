@@ -1,5 +1,3 @@
-using Boo.Lang.Runtime;
-
 using System;
 using UnityEngine;
 using UnityScript.Lang;
@@ -71,28 +69,28 @@ public class score_pp : MonoBehaviour
         indice_couleur[3] = 0;
         indice_couleur[4] = 0;
         indice_couleur[RoundCount] = nn;
-        print(RuntimeServices.op_Addition("indice couleur = ", indice_couleur[RoundCount]));
+        print("indice couleur = " + indice_couleur[RoundCount]);
     }
 
     public virtual void OnGUI()
     {
         if (Network.peerType == NetworkPeerType.Server || Network.peerType == NetworkPeerType.Client)
         {
-            print(RuntimeServices.op_Addition("indice couleur0 = ", indice_couleur[0]));
+            print("indice couleur0 = " + indice_couleur[0]);
             GUI.Box(new Rect(Screen.width / 2 - 165, Screen.height / 2 - 50, 400, 75), "Choisissez votre équipe");
             for (int i = 0; i < indice_couleur[1]; ++i)
-                if (GUI.Button(new Rect(Screen.width / 2 - 150 + 100 * i, Screen.height / 2 - 15, 75, 30), RuntimeServices.op_Addition(string.Empty, equipesDisponibles[i])))
+                if (GUI.Button(new Rect(Screen.width / 2 - 150 + 100 * i, Screen.height / 2 - 15, 75, 30), (string) equipesDisponibles[i]))
                 {
-                    equipe = ((string) RuntimeServices.Coerce(equipesDisponibles[i], typeof(string)));
+                    equipe = (string) equipesDisponibles[i];
                     chat.SendMessage("Equipe_couleur", equipe);
                     ColorCount = equipesDisponibles.length;
                     networkView.RPC("Rafraichir_equipe", RPCMode.All, i);
                     chat.SendMessage("longueur_equipe", ColorCount);
                 }
             for (int j = indice_couleur[1] + 1; j < ColorCount; ++j)
-                if (GUI.Button(new Rect(Screen.width / 2 - 150 + 100 * j, Screen.height / 2 - 15, 75, 30), RuntimeServices.op_Addition(string.Empty, equipesDisponibles[j])))
+                if (GUI.Button(new Rect(Screen.width / 2 - 150 + 100 * j, Screen.height / 2 - 15, 75, 30), (string) equipesDisponibles[j]))
                 {
-                    equipe = ((string) RuntimeServices.Coerce(equipesDisponibles[j], typeof(string)));
+                    equipe = (string) equipesDisponibles[j];
                     chat.SendMessage("Equipe_couleur", equipe);
                     ColorCount = equipesDisponibles.length;
                     networkView.RPC("Rafraichir_equipe", RPCMode.All, j);
