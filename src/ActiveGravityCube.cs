@@ -56,7 +56,7 @@ public class ActiveGravityCube : MonoBehaviour
             // Physics.gravity is global, so this changes gravity for every rigidbody in the scene.
             Physics.gravity = new Vector3(-0.1f, -5, 0.3f);
             // All 41 entries must be assigned and have a rigidbody.
-            this.ligneCubes_bleu[(this.nbr_chrono - 1)].rigidbody.useGravity = true;
+            this.ligneCubes_bleu[this.nbr_chrono - 1].rigidbody.useGravity = true;
             this.currentTime = 10;
         }
     }

@@ -55,10 +55,10 @@ public class ActiveGravityCube_bleu : MonoBehaviour
                 yield return new WaitForSeconds(1);
                 this.currentTime--;
             }
-            this.ligneCubes_bleu[(this.nbr_chrono - 1)].rigidbody.useGravity = true;
+            this.ligneCubes_bleu[this.nbr_chrono - 1].rigidbody.useGravity = true;
             // Rotate runs once, scaled by one frame's deltaTime, so it gives only a small tilt: 50
             // * 0.02 s = 1 degree.
-            this.ligneCubes_bleu[(this.nbr_chrono - 1)].transform.Rotate(50 * Time.deltaTime, 0, 0);
+            this.ligneCubes_bleu[this.nbr_chrono - 1].transform.Rotate(50 * Time.deltaTime, 0, 0);
             // A value of 0 or less skips the wait, so all remaining lines drop in the same frame.
             this.currentTime = this.val_chrono;
         }

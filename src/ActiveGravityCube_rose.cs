@@ -54,9 +54,9 @@ public class ActiveGravityCube_rose : MonoBehaviour
                 yield return new WaitForSeconds(1);
                 this.currentTime--;
             }
-            this.ligneCubes_rose[(this.nbr_chrono - 1)].rigidbody.useGravity = true;
+            this.ligneCubes_rose[this.nbr_chrono - 1].rigidbody.useGravity = true;
             // The tilt is one frame's worth of 50 degrees per second, so at 50 fps it is 1 degree.
-            this.ligneCubes_rose[(this.nbr_chrono - 1)].transform.Rotate(50 * Time.deltaTime, 0, 0);
+            this.ligneCubes_rose[this.nbr_chrono - 1].transform.Rotate(50 * Time.deltaTime, 0, 0);
             // Zero or negative drops every remaining line at once, because no yield happens.
             this.currentTime = this.val_chrono;
         }

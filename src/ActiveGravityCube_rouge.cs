@@ -54,9 +54,9 @@ public class ActiveGravityCube_rouge : MonoBehaviour
                 yield return new WaitForSeconds(1);
                 this.currentTime--;
             }
-            this.ligneCubes_rouge[(this.nbr_chrono - 1)].rigidbody.useGravity = true;
+            this.ligneCubes_rouge[this.nbr_chrono - 1].rigidbody.useGravity = true;
             // One-off turn about Z: 50 * deltaTime, about 1 degree at 50 fps.
-            this.ligneCubes_rouge[(this.nbr_chrono - 1)].transform.Rotate(0, 0, 50 * Time.deltaTime);
+            this.ligneCubes_rouge[this.nbr_chrono - 1].transform.Rotate(0, 0, 50 * Time.deltaTime);
             // A non-positive value makes the rest of the lines fall in this frame.
             this.currentTime = this.val_chrono;
         }

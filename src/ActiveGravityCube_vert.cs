@@ -55,10 +55,10 @@ public class ActiveGravityCube_vert : MonoBehaviour
                 yield return new WaitForSeconds(1);
                 this.currentTime--;
             }
-            this.ligneCubes_vert[(this.nbr_chrono - 1)].rigidbody.useGravity = true;
+            this.ligneCubes_vert[this.nbr_chrono - 1].rigidbody.useGravity = true;
             // Rotate is applied once, scaled by deltaTime, so the tilt is slight: 1 degree at 50
             // fps.
-            this.ligneCubes_vert[(this.nbr_chrono - 1)].transform.Rotate(50 * Time.deltaTime, 0, 0);
+            this.ligneCubes_vert[this.nbr_chrono - 1].transform.Rotate(50 * Time.deltaTime, 0, 0);
             // If val_chrono is 0 or less, all remaining lines drop in the same frame.
             this.currentTime = this.val_chrono;
         }

@@ -11,7 +11,7 @@ public class ClicktoDestroy : MonoBehaviour
     public virtual void Start()
     {
         int num = UnityEngine.Random.Range(0, 6);
-        Debug.Log((num));
+        Debug.Log(num);
         switch (num)
         {
             case 0:

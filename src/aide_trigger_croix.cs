@@ -11,13 +11,13 @@ public class aide_trigger_croix : MonoBehaviour
     public GUIText aide;
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
             this.aide.text = "Approchez vous pour prendre ou poser la croix de bucheron.";
     }
     
     public virtual void OnTriggerExit(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
             this.aide.text = string.Empty;
     }
 }

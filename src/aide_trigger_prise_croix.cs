@@ -18,7 +18,7 @@ public class aide_trigger_prise_croix : MonoBehaviour
     public bool boole;
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
         {
             // boole is always the opposite of croix_Enabled. With croix_Enabled starting false,
             // the first entry shows ancienne_croix and hides nouvelle_croix.
@@ -37,7 +37,7 @@ public class aide_trigger_prise_croix : MonoBehaviour
     
     public virtual void OnTriggerExit(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
         {
         }
     }

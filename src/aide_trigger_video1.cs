@@ -11,13 +11,13 @@ public class aide_trigger_video1 : MonoBehaviour
     public GUIText aide;
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
             this.aide.text = "Approchez vous pour déclencher la vidéo et reculez pour faire pause.";
     }
     
     public virtual void OnTriggerExit(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
             this.aide.text = string.Empty;
     }
 }

@@ -26,12 +26,12 @@ public class open_door : MonoBehaviour
             Quaternion target = Quaternion.Euler(this.transform.localEulerAngles.x, this.DoorOpenAngle, this.transform.localEulerAngles.z);
             // Eases by deltaTime * smooth of the remaining turn each frame; with smooth 2 at 50
             // fps that is 4%.
-            this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, target, (Time.deltaTime * this.smooth));
+            this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, target, Time.deltaTime * this.smooth);
         }
         if (!this.open)
         {
             Quaternion qt = Quaternion.Euler(this.transform.localEulerAngles.x, this.DoorCloseAngle, this.transform.localEulerAngles.z);
-            this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, qt, (Time.deltaTime * this.smooth));
+            this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, qt, Time.deltaTime * this.smooth);
         }
         // The toggle is read after rotating, so the new state moves the door from the next frame.
         if (this.enter && Input.GetKeyDown(KeyCode.F))
@@ -45,18 +45,18 @@ public class open_door : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider other)
     {
-        if ((other.gameObject.tag) == "Player")
+        if (other.gameObject.tag == "Player")
         {
-            Debug.Log(("Trigger Enter"));
+            Debug.Log("Trigger Enter");
             this.enter = true;
         }
     }
     
     public virtual void OnTriggerExit(Collider other)
     {
-        if ((other.gameObject.tag) == "Player")
+        if (other.gameObject.tag == "Player")
         {
-            Debug.Log(("Trigger Exit"));
+            Debug.Log("Trigger Exit");
             this.enter = false;
         }
     }

@@ -9,13 +9,13 @@ public class son_trigger : MonoBehaviour
 {
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
             this.audio.Play();
     }
     
     public virtual void OnTriggerExit(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
             this.audio.Stop();
     }
 }

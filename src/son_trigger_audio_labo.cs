@@ -11,13 +11,13 @@ public class son_trigger_audio_labo : MonoBehaviour
     public AudioClip son;
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
             this.audio.Play();
     }
     
     public virtual void OnTriggerExit(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
             this.audio.Pause();
     }
 }

@@ -13,13 +13,13 @@ public class son_trigger_conditions_thales : MonoBehaviour
     public GameObject porte;
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
             this.audio.PlayOneShot(this.ouverture_porte, 1);
     }
     
     public virtual void OnTriggerExit(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
         {
         }
     }

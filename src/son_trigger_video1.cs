@@ -13,7 +13,7 @@ public class son_trigger_video1 : MonoBehaviour
     public MovieTexture m_video1;
     public virtual void OnTriggerEnter(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
         {
             this.audio.Play();
             this.m_video1.Play();
@@ -22,7 +22,7 @@ public class son_trigger_video1 : MonoBehaviour
     
     public virtual void OnTriggerExit(Collider otherObj)
     {
-        if ((otherObj.tag) == "Player")
+        if (otherObj.tag == "Player")
         {
             this.audio.Pause();
             this.m_video1.Pause();
