@@ -31,19 +31,19 @@ public class Questions : MonoBehaviour {
 	
 	public System.Collections.IEnumerator getEnonce1()
 	{
-		WWW Qest_get	= new WWW  (Enonce1Url);
-		yield return Qest_get;
+		WWW enonce_get	= new WWW  (Enonce1Url);
+		yield return enonce_get;
 	
 		// On a failed request the arrays keep their defaults, so the panel shows question 0 with
 		// blank text.
-		if (!string.IsNullOrEmpty(Qest_get.error))
+		if (!string.IsNullOrEmpty(enonce_get.error))
 		{
-		print ("There was an error getting the name enonce server: " + Qest_get.error);
+		print ("There was an error getting the name enonce server: " + enonce_get.error);
 	
 		}
 		else
 		{
-			liste_enonce_brut = Qest_get.text;	
+			liste_enonce_brut = enonce_get.text;	
 
 			// Records are separated by $, and the last piece is skipped below; "a$b$" gives three
 			// pieces and two records.

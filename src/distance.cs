@@ -36,9 +36,9 @@ public void Update () {
 	 // Once bingo is set, distance1 keeps its last value and is no longer shown.
 	 if(bingo==false)
    {
-     float criox = Vector3.Distance(ancienne_croix.position,transform.position)-0;
+     float dist_croix = Vector3.Distance(ancienne_croix.position,transform.position);
    
-  distance1=Mathf.Round(criox * 100) / 100;
+  distance1=Mathf.Round(dist_croix * 100) / 100;
   
   }
 }	
